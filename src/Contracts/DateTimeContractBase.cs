@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+namespace Garretor.Comms.Contracts
+{
+    /// <summary>
+    /// DateTime通用契约类
+    /// </summary>
+    public abstract class DateTimeContractBase
+    {
+        /// <summary>
+        /// 时间值(可空)
+        /// </summary>
+        public DateTime? Value { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Reflection.Emit;
+
+namespace Garretor.Comms.Contracts
+{
+    /// <summary>
+    /// String时间-YYYYMMDD HHmmss
+    /// </summary>
+    public class StringDateTime : DateTimeContractBase
+    {
+    }
+}
