@@ -12,4 +12,13 @@ namespace Garretor.Comms.Serializations
         /// </summary>
         bool TrySerialize(object contract, out TEle[] data);
     }
+
+    /// <summary>
+    /// A contract's own serializer: the factory finds it by <typeparamref name="TContract"/>.
+    /// </summary>
+    /// <typeparam name="TEle">序列化的最小单位</typeparam>
+    /// <typeparam name="TContract">数据契约类型</typeparam>
+    public interface ISerializer<TEle, TContract> : ISerializer<TEle>
+    {
+    }
 }

@@ -101,9 +101,12 @@ namespace Garretor.Comms.Serializations.Generic
 
                     //获取当前属性的值,为null则跳过
                     var value = propertyInfo.GetValue(contract);
-                    // A null value skips DataSize elements, but execution still falls through to
-                    // the branches below with value null.
-                    if (value == null) tagStream.Seek(itemInfo.DataSize, SeekOrigin.Current);
+                    // A null value skips DataSize elements and goes on to the next property.
+                    if (value == null)
+                    {
+                        tagStream.Seek(itemInfo.DataSize, SeekOrigin.Current);
+                        continue;
+                    }
 
                     if (propertyInfo.PropertyType.IsArray)
                     {

@@ -22,6 +22,20 @@ namespace Garretor.Comms.Serializations.Generic
         /// </summary>
         int GetContractLength(Type contractType);
     }
+
+    /// <summary>
+    /// Serializes and deserializes any contract marked with <see cref="ContractInfoAttribute"/>
+    /// through the given streams.
+    /// </summary>
+    public interface IGenericSerializer<TEle, TMemoryStream, TBitMemoryStream> : IGenericSerializer, ISerializer<TEle>, IDeserializer<TEle>
+        where TMemoryStream : MemoryStream<TEle, TBitMemoryStream>, new()
+        where TBitMemoryStream : IBitMemoryStream<TEle>, new()
+    {
+        /// <summary>
+        /// 将指定的数据反序列化为<typeparamref name="TContract"/>
+        /// </summary>
+        bool TryDeserialize<TContract>(TEle[] buffer, out TContract contract);
+    }
         
     /// <summary>
     /// Handles one property at bit granularity through a bit stream.

@@ -1,0 +1,17 @@
+using System;
+
+namespace Garretor.Comms.Serializations.Generic;
+
+/// <summary>
+/// A <see langword="uint"/> in two words, low word first.
+/// </summary>
+public class UInt32Attribute() : ShortItemByEleAttribute(2)
+{
+    /// <inheritdoc/>
+    public override void Serializer(IGenericSerializer genericSerializer, object itemValue, ShortMemoryStream tagStream, Type contractType, string propertyName)
+        => tagStream.WriteBytes(BitConverter.GetBytes((uint)itemValue), DataSize);
+
+    /// <inheritdoc/>
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+        => srcStream.ReadUInt32();
+}
