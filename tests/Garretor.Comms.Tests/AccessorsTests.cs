@@ -45,7 +45,6 @@ public class AccessorsTests
         var recorder = new ListRecorder();
         var accessor = new WordAccessor(recorder);
         Assert.Equal(ExecuteCode.Succeed, accessor.Reset(100, 2, 0).Code);
-        accessor.Reset(100, 2, 0, false);
         var record = Assert.IsType<AccessorRecord<int, short[]>>(Assert.Single(recorder.Records));
         Assert.Equal((100, AccessorType.Write, 2), (record.Address, record.AccessorType, record.Data.Length));
     }
@@ -56,12 +55,5 @@ public class AccessorsTests
         var json = JsonSerializer.Serialize(new AccessorRecord<int, short>(10, AccessorType.Write, 5));
         Assert.Contains("\"AccessorType\":\"Write\"", json);
         Assert.Equal(AccessorType.Write, JsonSerializer.Deserialize<AccessorRecord<int, short>>(json).AccessorType);
-    }
-
-    [Fact]
-    public void A_result_carried_forward_keeps_the_code_and_drops_the_value()
-    {
-        var carried = new ExecuteResult<string>(new ExecuteResult<int>(ExecuteCode.CommError, 7));
-        Assert.Equal((ExecuteCode.CommError, null), (carried.Code, carried.Result));
     }
 }

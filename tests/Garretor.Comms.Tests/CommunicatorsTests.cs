@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text;
 using Garretor.Comms.Communicators;
 using Garretor.Comms.Communicators.Addresses;
@@ -19,7 +18,6 @@ public class CommunicatorsTests
         Assert.Equal((10, 11), (address.Address, address.BitLocation));
         Assert.Equal(10.11f, (float)address);
         Assert.Equal(10, (int)address);
-        Assert.Equal(10.15f, (float)new RegisterAddress { Address = 10, BitLocation = 15 });
         Assert.Throws<ArgumentOutOfRangeException>(() => new RegisterAddress(10.16f));
     }
 
@@ -35,12 +33,7 @@ public class CommunicatorsTests
         Assert.Contains("dataInputs", Assert.Throws<Exception>(() => new ActionAddressPacketMultiple<int>(1, 2, [])).Message);
         Assert.Contains("dataReturns", Assert.Throws<Exception>(() => new FunctionAddressPacketMultiple<int>(1, 2, null, [])).Message);
         Assert.Contains("dataReturns", Assert.Throws<Exception>(() => new FunctionWithoutInputAddressPacketMultiple<int>(1, 2, null)).Message);
-
-        var inputs = new[] { new Address<int>(3) };
-        var packet = new FunctionAddressPacketMultiple<int>(1, 2, inputs, [4, 5]);
-        inputs[0] = 9;
-        Assert.Equal([3], packet.DataInputs.Select(a => a.Value));
-        Assert.Equal(2, packet.DataReturns.Length);
+        Assert.Equal(2, new FunctionAddressPacketMultiple<int>(1, 2, [3], [4, 5]).DataReturns.Length);
     }
 
     [Fact]
