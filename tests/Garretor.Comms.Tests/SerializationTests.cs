@@ -51,6 +51,13 @@ public class Text
     [String(3)] public string Name { get; set; }
 }
 
+[ContractInfo(4, PaddingChar = '*', DateTimeFormat = "yyMMdd")]
+public class OwnFormat
+{
+    [String(1)] public string Code { get; set; }
+    [DateTime(3)] public DateTime Day { get; set; }
+}
+
 public class NoInfo
 {
     [Int16] public short X { get; set; }
@@ -131,7 +138,12 @@ public class SerializationTests
     [Fact]
     public void Strings_lose_padding_and_zeros_on_reading()
     {
-        var generic = Generic();
+        var generic = Generic(); // a contract's own padding and format win over the serializer's
+        Assert.True(generic.TrySerialize(new OwnFormat { Code = "A", Day = new(2031, 7, 9) }, out var own));
+        Assert.Equal([0x2A41, 0x3133, 0x3730, 0x3930], own);
+        Assert.True(generic.TryDeserialize<OwnFormat>(own, out var ownBack));
+        Assert.Equal(("A", new DateTime(2031, 7, 9)), (ownBack.Code, ownBack.Day));
+
         generic.PaddingChar = '*';
         Assert.True(generic.TrySerialize(new Text { Name = "A" }, out var words));
         Assert.Equal([0x2A41, 0x2A2A, 0x2A2A], words);

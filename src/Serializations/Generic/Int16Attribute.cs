@@ -12,6 +12,6 @@ public class Int16Attribute() : ShortItemByEleAttribute(1)
         => tagStream.WriteBytes(BitConverter.GetBytes((short)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => BitConverter.ToInt16(srcStream.ReadBytes(DataSize));
 }

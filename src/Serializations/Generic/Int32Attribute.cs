@@ -12,6 +12,6 @@ public class Int32Attribute() : ShortItemByEleAttribute(2)
         => tagStream.WriteBytes(BitConverter.GetBytes((int)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => srcStream.ReadInt32();
 }

@@ -12,6 +12,6 @@ public class Int64Attribute() : ShortItemByEleAttribute(4)
         => tagStream.WriteBytes(BitConverter.GetBytes((long)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => srcStream.ReadInt64();
 }

@@ -20,11 +20,11 @@ public abstract class ShortItemByEleAttribute(int eleCount) : ItemByEleAttribute
     {
         var srcStream = new ShortMemoryStream();
         srcStream.Init(data);
-        return Read(genericSerializer, srcStream);
+        return Read(genericSerializer, srcStream, contractType);
     }
 
     /// <summary>
-    /// Reads the value from the field's words.
+    /// Reads the value from the field's words; <paramref name="contractType"/> is the contract that holds the field.
     /// </summary>
-    protected abstract object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream);
+    protected abstract object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType);
 }

@@ -12,6 +12,6 @@ public class SingleAttribute() : ShortItemByEleAttribute(2)
         => tagStream.WriteBytes(BitConverter.GetBytes((float)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => srcStream.ReadSingle();
 }

@@ -12,6 +12,6 @@ public class UInt16Attribute() : ShortItemByEleAttribute(1)
         => tagStream.WriteBytes(BitConverter.GetBytes((ushort)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => srcStream.ReadUInt16();
 }

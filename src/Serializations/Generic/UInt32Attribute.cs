@@ -12,6 +12,6 @@ public class UInt32Attribute() : ShortItemByEleAttribute(2)
         => tagStream.WriteBytes(BitConverter.GetBytes((uint)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => srcStream.ReadUInt32();
 }

@@ -12,6 +12,6 @@ public class UInt64Attribute() : ShortItemByEleAttribute(4)
         => tagStream.WriteBytes(BitConverter.GetBytes((ulong)itemValue), DataSize);
 
     /// <inheritdoc/>
-    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream)
+    protected override object Read(IGenericSerializer genericSerializer, ShortMemoryStream srcStream, Type contractType)
         => BitConverter.ToUInt64(srcStream.ReadBytes(DataSize));
 }
