@@ -56,9 +56,7 @@ public abstract class DeserializerBase<TContract, TEle, TMemoryStream, TBitMemor
         {
             Logger.LogError(new Exception("反序列化异常", ex), nameof(TryDeserialize));
             contract = default;
-            // Despite the Try name, failures are logged and then rethrown, so this method never
-            // returns false.
-            throw new Exception("反序列化异常", ex);
+            return false;
         }
     }
 }

@@ -36,7 +36,7 @@ public abstract class SerializerBase<TContract, TEle, TMemoryStream, TBitMemoryS
         try
         {
             var tagStream = new TMemoryStream();
-            // The cast throws when the object is not TContract; that error is logged and rethrown.
+            // The cast throws when the object is not TContract; that error is logged and false returned.
             Serialize(tagStream, (TContract)contract);
             data = tagStream.ToArray();
             return true;
@@ -45,8 +45,7 @@ public abstract class SerializerBase<TContract, TEle, TMemoryStream, TBitMemoryS
         {
             Logger.LogError(new Exception("序列化异常", ex), nameof(TrySerialize));
             data = default;
-            // Failures are always rethrown after logging, so false is never returned.
-            throw new Exception("序列化异常", ex);
+            return false;
         }
     }
 }

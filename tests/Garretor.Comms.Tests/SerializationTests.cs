@@ -122,6 +122,13 @@ public class SerializationTests
             (back.A, back.B, back.C, back.D, back.E, back.F, back.G, back.H));
         Assert.Equal(sample.Numbers, back.Numbers);
         Assert.Equal(5, back.Inner.X);
+
+        sample.Flags = [true]; // arrays shorter than declared still take their declared room
+        sample.Numbers = [7];
+        Assert.True(factory.GetSerializer(typeof(Sample)).TrySerialize(sample, out var shorter));
+        Assert.True(deserializer.TryDeserialize(shorter, typeof(Sample), out obj));
+        Assert.Equal([7, 0], ((Sample)obj).Numbers);
+        Assert.Equal((37, (ushort)9, 5), (shorter.Length, ((Sample)obj).H, ((Sample)obj).Inner.X));
     }
 
     [Fact]
@@ -189,6 +196,7 @@ public class SerializationTests
         Assert.Equal(2, length);
         Assert.True(deserializer.TryDeserialize([0x1170, 1], typeof(Reading), out var reading));
         Assert.Equal(70000, ((Reading)reading).Value);
+        Assert.False(deserializer.TryDeserialize(null, typeof(Reading), out _)); // no data
     }
 
     public static TheoryData<DateTimeContractBase, short[]> Clocks => new()
@@ -211,5 +219,6 @@ public class SerializationTests
         clock.Value = When;
         Assert.True(serializer.TrySerialize(clock, out var words));
         Assert.Equal(expected, words);
+        Assert.False(serializer.TrySerialize("not a clock", out _));
     }
 }

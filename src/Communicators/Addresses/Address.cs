@@ -55,7 +55,7 @@ namespace Garretor.Comms.Communicators.Addresses
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            return Value?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)

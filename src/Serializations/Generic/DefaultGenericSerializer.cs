@@ -112,9 +112,12 @@ namespace Garretor.Comms.Serializations.Generic
                     {
                         //获取数组/集合的固定长度
                         var arrayAttribute = propertyInfo.GetCustomAttributes(true).FirstOrDefault(attr => attr.GetType().IsAssignableTo<ArrayAttribute>()) as ArrayAttribute;
-                        // Every array property needs an ArrayAttribute even when serializing,
-                        // although its length is read here only to enforce its presence.
+                        // Every array property needs an ArrayAttribute; as on reading, its length
+                        // wins: extra items are left out and missing ones are written as defaults.
                         if (arrayAttribute == null) throw new Exception($"数组类型属性必须添加{typeof(ArrayAttribute).Name}特性");
+                        var items = Array.CreateInstance(propertyInfo.PropertyType.GetElementType(), arrayAttribute.Length);
+                        Array.Copy((Array)value, items, Math.Min(((Array)value).Length, items.Length));
+                        value = items;
 
                         switch (itemInfo)
                         {
@@ -141,6 +144,12 @@ namespace Garretor.Comms.Serializations.Generic
                                     // array of N items takes N times the per-item size.
                                     foreach (var val in (Array)value)
                                     {
+                                        // A missing item keeps its room, zeros as for a null property.
+                                        if (val == null)
+                                        {
+                                            tagStream.Seek(itemInfo.DataSize + ((itemInfo as ItemByEleAttribute)?.SpareSize ?? 0), SeekOrigin.Current);
+                                            continue;
+                                        }
                                         switch (itemInfo)
                                         {
                                             case ItemByEleAttribute itemInWord:

@@ -13,7 +13,7 @@ namespace Garretor.Comms.Serializations.Generic
         /// <summary>
         /// 空きサイズ
         /// </summary>
-        public int SpareSize { get; } = 0;
+        public int SpareSize { get; set; } = 0;
 
         
         /// <param name="eleCount">サイズなら可変長コレクションのため設定しない</param>
