@@ -1,5 +1,3 @@
-using Garretor.Comms.Communicators;
-
 namespace Garretor.Comms.Communicators
 {
     /// <summary>

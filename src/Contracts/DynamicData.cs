@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection.Emit;
-using System.Text;
 using System.Dynamic;
 
 namespace Garretor.Comms.Contracts

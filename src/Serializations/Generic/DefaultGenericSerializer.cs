@@ -1,8 +1,6 @@
 using System;
-using Garretor.Comms.Contracts;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using System.Text;
 using System.IO;
