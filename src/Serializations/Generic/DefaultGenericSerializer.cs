@@ -9,7 +9,7 @@ using Microsoft.Extensions.Logging;
 namespace Garretor.Comms.Serializations.Generic
 {
     /// <summary>
-    /// 默认通用序列吕化器(使用反射(动态代码)进行序列化/反序列化)
+    /// 默认通用序列化器(使用反射(动态代码)进行序列化/反序列化)
     /// </summary>
     public class DefaultGenericSerializer<TEle, TMemoryStream, TBitMemoryStream> : IGenericSerializer<TEle, TMemoryStream, TBitMemoryStream>
         where TMemoryStream : MemoryStream<TEle, TBitMemoryStream>, new()
@@ -50,11 +50,11 @@ namespace Garretor.Comms.Serializations.Generic
         #region 私有方法
         /// <summary>
         /// Resolving the attribute is the whole check: GetContractInfoAttribute throws when the
-        /// type lacks ContractInfoAttribute, so the result is never used.
+        /// type lacks ContractInfoAttribute.
         /// </summary>
         private void CheckContractInfoAttribute(Type contractType)
         {
-            var attr = GetContractInfoAttribute(contractType);
+            GetContractInfoAttribute(contractType);
         }
         /// <summary>
         /// 获取指定类型的协议信息特性
@@ -367,12 +367,12 @@ namespace Garretor.Comms.Serializations.Generic
             if (!srcStream.TryRead(out srcBitStream))
                 throw new Exception($"反序列化失败:数据长度不足. {contractType.Name}.{contractType}");
 
-            if (!(itemInBit is ISerializerItemByBit<TEle, TBitMemoryStream> serializerItemInWord))
+            if (!(itemInBit is ISerializerItemByBit<TEle, TBitMemoryStream> serializerItemInBit))
                 throw new Exception($"{itemInBit.GetType().Name}继承{typeof(ItemByBitAttribute).Name},但没有实现{typeof(ISerializerItemByBit<TEle, TBitMemoryStream>)}接口");
 
             /*  定位到起始位置  */
             srcBitStream.Seek(itemInBit.Offset, SeekOrigin.Begin);
-            var value = serializerItemInWord.Deserializer(srcBitStream, contractType, propertyType, propertyName);
+            var value = serializerItemInBit.Deserializer(srcBitStream, contractType, propertyType, propertyName);
             /*  纠正定位到0,以便再次读取  */
             srcStream.Seek(-1, SeekOrigin.Current);
             return (value, srcBitStream);
@@ -380,7 +380,7 @@ namespace Garretor.Comms.Serializations.Generic
 
         private TBitMemoryStream DeserializerToBit(ItemByBitAttribute itemInBit, Type propertyType, string propertyName, Array array, Type contractType, ref TMemoryStream srcStream)
         {
-            if (!(itemInBit is ISerializerItemByBit<TEle, TBitMemoryStream> serializerItemInWord))
+            if (!(itemInBit is ISerializerItemByBit<TEle, TBitMemoryStream> serializerItemInBit))
                 throw new Exception($"{itemInBit.GetType().Name}继承{typeof(ItemByBitAttribute).Name},但没有实现{typeof(ISerializerItemByBit<TEle, TBitMemoryStream>)}接口");
             TBitMemoryStream srcBitStream = default;
 
@@ -403,7 +403,7 @@ namespace Garretor.Comms.Serializations.Generic
                 // leftover bits in the last element stay for following items.
                 while (srcBitStream.Position < srcBitStream.Length)
                 {
-                    var value = serializerItemInWord.Deserializer(srcBitStream, contractType, propertyType, propertyName);
+                    var value = serializerItemInBit.Deserializer(srcBitStream, contractType, propertyType, propertyName);
                     array.SetValue(value, arrayIndex++);
                     if (--lengthCount == 0) break;
                 }
@@ -527,13 +527,13 @@ namespace Garretor.Comms.Serializations.Generic
             // The nested contract is serialized on its own and copied in; if it is shorter than
             // DataSize it is padded with default elements, for example 6 written for DataSize 8
             // adds 2. Longer output is not cut to DataSize.
-            if (TrySerialize(value, out TEle[] strBytes))
+            if (TrySerialize(value, out TEle[] contentData))
             {
-                tagStream.Write(strBytes, 0, strBytes.Length);
+                tagStream.Write(contentData, 0, contentData.Length);
                 /*  填充字符存  */
-                if (contractItemInfo.DataSize > strBytes.Length)
+                if (contractItemInfo.DataSize > contentData.Length)
                 {
-                    var fillArray = new TEle[contractItemInfo.DataSize - strBytes.Length];
+                    var fillArray = new TEle[contractItemInfo.DataSize - contentData.Length];
                     tagStream.Write(fillArray, 0, fillArray.Length);
                 }
             }
