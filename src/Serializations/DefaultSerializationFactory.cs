@@ -15,7 +15,7 @@ namespace Garretor.Comms.Serializations;
 public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, ISerializationFactoryInternal<TEle>
 {
     readonly ConcurrentDictionary<Type, ISerializer<TEle>> _serializers = [];
-    readonly ConcurrentDictionary<Type, IDeserializer<TEle>> _deserializer = [];
+    readonly ConcurrentDictionary<Type, IDeserializer<TEle>> _deserializers = [];
     readonly IGenericSerializer _genericSerializer;
     readonly Encoding _encoding;
     readonly char _paddingChar;
@@ -44,7 +44,7 @@ public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, IS
 
     void ISerializationFactoryInternal<TEle>.AddDeserializer<TContract>(IDeserializer<TEle> deserializer)
     {
-        _deserializer.TryAdd(typeof(TContract), deserializer);
+        _deserializers.TryAdd(typeof(TContract), deserializer);
     }
 
     Type? GetSerializerType<TContract>()
@@ -100,8 +100,8 @@ public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, IS
 
         // A type with no serializer is not cached, so every later lookup for it scans all
         // assemblies again.
-        var srcType = GetSerializerType(contractType);
-        if (srcType == null)
+        var serializerType = GetSerializerType(contractType);
+        if (serializerType == null)
         {
             serializer = null;
             return false;
@@ -115,12 +115,12 @@ public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, IS
             var createMethod = createMethods.FirstOrDefault(m => m.Name == nameof(LoggerFactory.CreateLogger) && m.IsGenericMethod);
             // Builds a logger of the serializer's own type so it matches the typed logger
             // parameter of the serializer constructors.
-            createMethod = createMethod.MakeGenericMethod([srcType]);
+            createMethod = createMethod.MakeGenericMethod([serializerType]);
             var logger = createMethod.Invoke(LoggerFactory.Instance, null);
 
             // The found type must have a constructor taking encoding, padding char, date-time
             // format and logger in this order, or creation throws.
-            return Activator.CreateInstance(srcType, [_encoding, _paddingChar, _dateTimeFormat, logger]) as ISerializer<TEle>;
+            return Activator.CreateInstance(serializerType, [_encoding, _paddingChar, _dateTimeFormat, logger]) as ISerializer<TEle>;
         });
 
         return true;
@@ -165,7 +165,7 @@ public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, IS
                }
                catch (Exception ex)
                {
-                   _logger.LogError(ex, nameof(GetSerializerType));
+                   _logger.LogError(ex, nameof(GetDeserializerType));
                    return [];
                }
            })
@@ -178,26 +178,26 @@ public class DefaultSerializationFactory<TEle> : ISerializationFactory<TEle>, IS
 
     bool TryGetDeserializer(Type contractType, out IDeserializer<TEle>? deserializer)
     {
-        if (_deserializer.TryGetValue(contractType, out deserializer))
+        if (_deserializers.TryGetValue(contractType, out deserializer))
         {
             return true;
         }
 
-        var srcType = GetDeserializerType(contractType);
-        if (srcType == null)
+        var deserializerType = GetDeserializerType(contractType);
+        if (deserializerType == null)
         {
             deserializer = null;
             return false;
         }
 
-        deserializer = _deserializer.GetOrAdd(contractType, () =>
+        deserializer = _deserializers.GetOrAdd(contractType, () =>
         {
             var createMethods = LoggerFactory.Instance.GetType().GetMethods();
             var createMethod = createMethods.FirstOrDefault(m => m.Name == nameof(LoggerFactory.CreateLogger) && m.IsGenericMethod);
-            createMethod = createMethod.MakeGenericMethod([srcType]);
+            createMethod = createMethod.MakeGenericMethod([deserializerType]);
             var logger = createMethod.Invoke(LoggerFactory.Instance, null);
 
-            return Activator.CreateInstance(srcType, [_encoding, _paddingChar, _dateTimeFormat, logger]) as IDeserializer<TEle>;
+            return Activator.CreateInstance(deserializerType, [_encoding, _paddingChar, _dateTimeFormat, logger]) as IDeserializer<TEle>;
         });
 
         return true;
