@@ -172,12 +172,11 @@ namespace Garretor.Comms.Contracts
                                 // bytes first, using BitConverter's byte order on this machine.
                                 for (int j = 0; j < 4; j++)
                                 {
-                                    byte[] rule = BitConverter.GetBytes(shortTemps[j]);
-                                    bytes[j * 2] = rule[0];
-                                    bytes[j * 2 + 1] = rule[1];
+                                    byte[] wordBytes = BitConverter.GetBytes(shortTemps[j]);
+                                    bytes[j * 2] = wordBytes[0];
+                                    bytes[j * 2 + 1] = wordBytes[1];
                                 }
-                                ulong uLongValue = BitConverter.ToUInt64(bytes, 0);
-                                dicBlockValues[define.Name] = uLongValue;
+                                dicBlockValues[define.Name] = BitConverter.ToUInt64(bytes, 0);
                                 break;
                             case "float":
                                 dicBlockValues[define.Name] = srcStream.ReadSingle();
@@ -187,7 +186,7 @@ namespace Garretor.Comms.Contracts
                                 srcStream.Read(boolTemp, 0, 1);
                                 // Any positive word counts as true; zero and negative values give
                                 // false.
-                                dicBlockValues[define.Name] = boolTemp[0] > 0 ? true : false;
+                                dicBlockValues[define.Name] = boolTemp[0] > 0;
                                 break;
                             default:
                                 // An unknown type only logs and consumes nothing, so every define
